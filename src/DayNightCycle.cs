@@ -40,14 +40,14 @@ public class DayNightCycle : MonoBehaviour
     private Color GetNewColor(mColorValues colValues, float _dayNightValue)
     {
         Color color = Color.black;
-        // Both branches blend by the whole value: 0.8 lands 80% of the way from peak to end.
+        // Each branch blends by its own share: 0.8 lands half way from peak to end.
         if (_dayNightValue <= .6f)
         {
-            color = Color.Lerp(colValues.colorStartValue, colValues.colorPeakValue, _dayNightValue);
+            color = Color.Lerp(colValues.colorStartValue, colValues.colorPeakValue, _dayNightValue / .6f);
         }
         else
         {
-            color = Color.Lerp(colValues.colorPeakValue, colValues.colorEndValue, _dayNightValue);
+            color = Color.Lerp(colValues.colorPeakValue, colValues.colorEndValue, (_dayNightValue - .6f) / .4f);
         }
         return color;
     }

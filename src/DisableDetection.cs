@@ -10,6 +10,7 @@ public class DisableDetection : MonoBehaviour
 		// Needs an AlertComponent on the alert-tagged object; detection stops as soon as this
 		// starts.
 		GameObject.FindGameObjectWithTag ("alert").GetComponent<AlertComponent> ().StopLookingForTarget ();
+		BindEvent ();
 	}
 
 	void BindEvent ()

@@ -121,9 +121,9 @@ public class DogController : MonoBehaviour {
     IEnumerator TrackEnemyDistract() {
         yield return new WaitForSeconds(.5f); // try after 0.5 second again
 
-        // Recovery requires isAlert as well as arriving within 1 unit; otherwise the check repeats
-        // every 0.5 seconds indefinitely.
-        if (NavAgent.isOnNavMesh && NavAgent.remainingDistance < 1 && isAlert) {
+        // Recovery needs the dog within 1 unit and not alert; otherwise the check repeats every
+        // 0.5 seconds.
+        if (NavAgent.isOnNavMesh && NavAgent.remainingDistance < 1 && !isAlert) {
             NavAgent.speed = 0;
             GetComponent<EnemyAnimationController>().ChnageAnimationState(Enemy_States.IDLE);
             isDistracted = false;

@@ -17,6 +17,10 @@ public class BaseTween : MonoBehaviour {
 
 }
 
+public enum EaseType { Linear, EaseInQuad, EaseOutQuad }
+
+public enum TweenType { Once, Loop, PingPong }
+
 public static class Easing {
     /// <summary>
     /// Any easing type without a case here returns 0, not the start value.

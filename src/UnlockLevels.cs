@@ -33,6 +33,7 @@ public class UnlockLevels : MonoBehaviour
 
     public void InAppLevels()
     {
+        GameManager.BuyEpisode2();
     }
 
     public void InAppCall()

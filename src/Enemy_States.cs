@@ -1,0 +1,8 @@
+public enum Enemy_States
+{
+	IDLE,
+	Walk,
+	Run,
+	Scared,
+	Angry
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class TapdaqHandler : MonoBehaviour
+{
+	public OffersPanel menuAd;
+
+	public void CloseMenuAd()
+	{
+		menuAd.gameObject.SetActive (false);
+	}
+}
