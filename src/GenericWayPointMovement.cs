@@ -16,8 +16,8 @@ public class GenericWayPointMovement : MonoBehaviour
 	public virtual void OnEnable()
 	{
 		navAgent = GetComponent<NavMeshAgent> ();
-		nextLocation = -1;
-		MoveToNextPosition ();
+		nextLocation = 0;
+		MoveTo (wayPointsData [0]);
 	}
 
 	void OnTriggerEnter(Collider other)

@@ -181,7 +181,7 @@ namespace UnityEngine
         // Unity's serializer never leaves a serialized string, array, list or [Serializable] class null.
         internal static void InitSerialized(object o, int depth)
         {
-            for (var t = o.GetType(); depth < 8 && t != typeof(Object); t = t.BaseType)
+            for (var t = o.GetType(); depth < 8 && t != null && t != typeof(Object); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.IsInitOnly || f.GetValue(o) != null) continue;
