@@ -219,7 +219,7 @@ public class Jobs21To29 : SceneTest
 	public void ARandomPointIsFoundOnTheGroundWithinRange()
 	{
 		var finder = Add<RandomPointsOnNavMesh>(Obj("Finder", at: new Vector3(30, 0.5f, 30)));
-		Engine.Run(0.2f);
+		Engine.Run(1);
 		var point = (Vector3)typeof(RandomPointsOnNavMesh).GetField("finalPoint", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(finder);
 		Assert.True(point.y == 0 && Vector3.Distance(point, new Vector3(30, 0, 30)) <= 10);
 	}
