@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -75,7 +74,7 @@ namespace UnityEngine
         // Empties the scene and sets time, input and PlayerPrefs back (between tests).
         public static void Reset()
         {
-            foreach (var g in objects.ToList()) if (g.transform.parent == null) DestroyNow(g);
+            DestroyScene(true);
             objects.Clear();
             invokes.Clear();
             routines.Clear();
@@ -123,8 +122,10 @@ namespace UnityEngine
         static object Call(object target, MethodInfo m, object[] args)
         {
             try { return m.Invoke(target, args); }
-            catch (TargetInvocationException e) { Debug.Log(e.InnerException.GetType().Name + ": " + e.InnerException.Message + "\n" + e.InnerException.StackTrace); return null; }
+            catch (TargetInvocationException e) { LogException(e.InnerException); return null; }
         }
+
+        static void LogException(Exception e) => Debug.Log(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
 
         internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator body, string name)
         {
@@ -143,7 +144,7 @@ namespace UnityEngine
         {
             bool more;
             try { more = r.body.MoveNext(); }
-            catch (Exception e) { Debug.Log(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace); more = false; }
+            catch (Exception e) { LogException(e); more = false; }
             if (!more) { r.done = true; return; }
             r.wait = r.body.Current;
             r.frame = frame;
@@ -173,9 +174,10 @@ namespace UnityEngine
             if (!(o is Transform)) ((Component)o).gameObject.components.Remove((Component)o);
         }
 
-        internal static void DestroyScene()
+        // A scene load keeps the objects marked DontDestroyOnLoad; Reset takes them too.
+        internal static void DestroyScene(bool all = false)
         {
-            foreach (var g in objects.ToList()) if (g.transform.parent == null && !g.kept) DestroyNow(g);
+            foreach (var g in objects.ToList()) if (g.transform.parent == null && (all || !g.kept)) DestroyNow(g);
         }
 
         // Unity's serializer never leaves a serialized string, array, list or [Serializable] class null.
