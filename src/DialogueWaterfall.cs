@@ -4,7 +4,7 @@ public class DialogueWaterfall : MonoBehaviour {
 
 	public AudioSource waterDialogue;
 
-	void Enable(){
+	void OnEnable(){
 		// Invoke finds CallDialogue by name, so renaming it silently drops the line.
 		Invoke ("CallDialogue", 1f);
 	}

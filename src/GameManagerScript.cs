@@ -52,6 +52,7 @@ public class GameManagerScript : MonoBehaviour
             camObject = GameObject.FindGameObjectWithTag("MainCamera").transform.parent.gameObject;
         }
         soundMgr = FindObjectOfType<SoundManager>();
+        AlertComponent.hidePlayer = false;
         DoorKeys.Add(0, true); // adding front door key to the inventory by default
     }
 

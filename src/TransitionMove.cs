@@ -202,7 +202,7 @@ public class TransitionMove : BaseTween {
                     break;
                 // 초기 위치로 옮겨 종료 될 때 처럼 계속 반복
                 case TweenType.Loop:
-                    t_ = 0;
+                    t_ = dir_ == 1 ? 0 : currentParam_.duration;
                     rectTransform_.anchoredPosition = dir_ == 1 ? from : to;
                     completeAction.Invoke();
                     break;

@@ -66,7 +66,7 @@ public class TransitionScale : BaseTween {
                     break;
                 // 초기 위치로 옮겨 종료 될 때 처럼 계속 반복
                 case TweenType.Loop:
-                    t_ = 0;
+                    t_ = dir_ == 1 ? 0 : currentParam_.duration;
                     transform_.localScale = dir_ == 1 ? from : to;
                     completeAction.Invoke();
                     break;

@@ -174,10 +174,10 @@ namespace UnityEngine
             if (!(o is Transform)) ((Component)o).gameObject.components.Remove((Component)o);
         }
 
-        // A scene load keeps the objects marked DontDestroyOnLoad; Reset takes them too.
+        // A scene load keeps the objects marked DontDestroyOnLoad or HideAndDontSave; Reset takes them too.
         internal static void DestroyScene(bool all = false)
         {
-            foreach (var g in objects.ToList()) if (g.transform.parent == null && (all || !g.kept)) DestroyNow(g);
+            foreach (var g in objects.ToList()) if (g.transform.parent == null && (all || !g.kept && g.hideFlags != HideFlags.HideAndDontSave)) DestroyNow(g);
         }
 
         // Unity's serializer never leaves a serialized string, array, list or [Serializable] class null.

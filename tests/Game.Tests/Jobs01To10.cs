@@ -91,6 +91,8 @@ public class Jobs01To10 : SceneTest
 		Spawner();
 		var music = Sound("Music");
 		music.tag = "BGsound";
+		Engine.Step(1f / 60);
+		manager.HidePlayer();
 		Engine.PressKey(KeyCode.Escape);
 		Engine.Step(1f / 60);
 		Assert.True(hud.pauseScreen.gameObject.activeSelf && Time.timeScale == 0 && music.volume == 0);
@@ -111,7 +113,7 @@ public class Jobs01To10 : SceneTest
 		hud.pauseScreen.OnHomePressed();
 		Assert.True(hud.pauseScreen.waitBG.activeSelf);
 		Engine.Run(1.9f);
-		Assert.Equal(Constant.SCENE.GAME_PLAY, SceneManager.GetActiveScene().name);
+		Assert.True(SceneManager.GetActiveScene().name == Constant.SCENE.GAME_PLAY && !AlertComponent.hidePlayer);
 		Engine.Run(0.2f);
 		Assert.Equal(Constant.SCENE.MAIN_MENU, SceneManager.GetActiveScene().name);
 	}
@@ -158,6 +160,8 @@ public class Jobs01To10 : SceneTest
 		var detection = Add<DetectionSound>(neighbour, d => d.enemyDetection = Sound());
 		var alert = neighbour.GetComponent<AlertComponent>();
 		neighbour.transform.position = new Vector3(5, 0, 0);
+		// A second watcher sees the player from the first frame.
+		var watcher = Add<DetectionSound>(Obj("Watcher", at: new Vector3(-5, 0, 0)), d => d.enemyDetection = Sound());
 		var wall = Body("Wall", at: new Vector3(2.5f, 0, 0));
 		Engine.Run(0.5f);
 		Assert.False(alert.foundPlayer);
@@ -167,7 +171,7 @@ public class Jobs01To10 : SceneTest
 		Assert.False(alert.foundPlayer || detection.enemyDetection.isPlaying);
 		manager.ChangeState(GameManagerScript.GameState.UNHIDE);
 		Engine.Run(0.5f);
-		Assert.True(alert.foundPlayer && detection.enemyDetection.isPlaying);
+		Assert.True(alert.foundPlayer && detection.enemyDetection.isPlaying && watcher.enemyDetection.isPlaying);
 	}
 
 	static WayPointMovement Neighbour(params WayPoint[] route)

@@ -355,7 +355,7 @@ public class Jobs11To20 : SceneTest
 		var car = Add<CutOutSoundLevel6>("Car", c => c.carSound = Sound());
 		var splash = Sound("Splash");
 		Add<SoundEvent>(splash.gameObject);
-		var fall = Add<DialogueWaterfall>("Waterfall", d => d.waterDialogue = Sound());
+		var fall = Add<DialogueWaterfall>(Hidden("Waterfall"), d => d.waterDialogue = Sound());
 		var snoring = Hidden("Snoring");
 		Add<SnoringSound>("Snore", s => s.snoring = snoring);
 		var runAway = Add<RunAway>(Hidden("RunAway"), r => { r.dialogue = Sound(); r.snoring = Sound(); });
@@ -368,7 +368,7 @@ public class Jobs11To20 : SceneTest
 		cue.BallPotSoundPlay();
 		car.CarSoundPlay();
 		splash.gameObject.SendMessage("waterSplashSound");
-		fall.gameObject.SendMessage("Enable");
+		fall.gameObject.SetActive(true);
 		runAway.gameObject.SetActive(true);
 		Assert.True(cinematic.workingAudio.isPlaying && cue.cueBallSound.isPlaying && cue.ballCollideSound.isPlaying && cue.ballPotSound.isPlaying);
 		Assert.True(car.carSound.isPlaying && splash.isPlaying && !runAway.snoring.isPlaying && !fall.waterDialogue.isPlaying);

@@ -35,6 +35,8 @@ public class Jobs21To29 : SceneTest
 		var late = Tween<TransitionScale>("Late", s =>
 		{
 			s.runOnStart = false;
+			s.type = TweenType.Loop;
+			s.oneTime = false;
 			s.to = new Vector3(4, 4, 4);
 			s.transitionParams = new[] { new TransitionParams { duration = 2, delay = 1 } };
 		});
@@ -47,6 +49,11 @@ public class Jobs21To29 : SceneTest
 		late.start(true, 5);
 		Engine.Run(0.5f);
 		Assert.Equal(2, late.transform.localScale.x, 0.1f);
+		loop.playReverse();
+		late.playReverse();
+		Engine.Run(1.4f);
+		Assert.Equal(6, loop.GetComponent<RectTransform>().anchoredPosition.x, 0.3f);
+		Assert.Equal(2.4f, late.transform.localScale.x, 0.2f);
 		Assert.Equal(20, Easing.changeValue(10, 30, 0.5f, 1, EaseType.Linear));
 	}
 
