@@ -54,13 +54,12 @@ namespace UnityEngine
     {
         internal static readonly HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 
-        static List<Collider> Colliders() => Engine.objects.Where(g => g.activeInHierarchy)
-            .SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled).ToList();
+        static List<Collider> Colliders() => Engine.Active(typeof(Collider)).Cast<Collider>().Where(c => c.enabled).ToList();
 
         // One fixed step: bodies move, then contacts begin and end.
         internal static void Step()
         {
-            foreach (var body in Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody>()).ToList())
+            foreach (var body in Engine.Active(typeof(Rigidbody)).Cast<Rigidbody>().ToList())
                 body.transform.position = body.transform.position + body.velocity * Engine.FixedStep;
 
             var colliders = Colliders();
