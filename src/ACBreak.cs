@@ -12,7 +12,7 @@ public class ACBreak : MonoBehaviour {
 	
 	}
     void OnEnable(){
-        // Edits quaternion components directly, not Euler angles, and w becomes 0.
-        AC.transform.rotation= new Quaternion(AC.transform.rotation.x-10,AC.transform.rotation.y,AC.transform.rotation.z,0);
+        // Tilts the AC 10 degrees back about x.
+        AC.transform.eulerAngles= new Vector3(AC.transform.eulerAngles.x-10,AC.transform.eulerAngles.y,AC.transform.eulerAngles.z);
     }
 }

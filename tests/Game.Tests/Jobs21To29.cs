@@ -96,7 +96,7 @@ public class Jobs21To29 : SceneTest
 		var follower = Add<PositionSetter>("Follower", p => p.target = Obj("Target", at: new Vector3(1, 2, 3)));
 		var ac = Obj("AC");
 		Add<ACBreak>(Hidden("Break"), a => a.AC = ac).gameObject.SetActive(true);
-		Assert.Equal(0, ac.transform.rotation.w);
+		Assert.Equal(350, ac.transform.eulerAngles.x, 0.01f);
 		Engine.Run(0.25f);
 		Assert.True(image.sprite == blink.two && follower.transform.position.Equals(new Vector3(1, 2, 3)));
 		Engine.Run(0.2f);
