@@ -69,6 +69,8 @@ public class ToolPlacer : MonoBehaviour
 			FindObjectOfType<WayPointMovement>().StopEncounterCode();
 		}
 
+		// Set unconditionally, so every placement moves the hint index even when no hint update
+		// was requested.
 		hintManager.hintIndex = hintIndexAfterAction;
 	}
 
