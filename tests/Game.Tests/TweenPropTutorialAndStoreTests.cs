@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-public class Jobs21To29 : SceneTest
+public class TweenPropTutorialAndStoreTests : SceneTest
 {
 	static T Tween<T>(string name, System.Action<T> set) where T : BaseTween
 	{

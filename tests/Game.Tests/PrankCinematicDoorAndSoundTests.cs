@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Jobs11To20 : SceneTest
+public class PrankCinematicDoorAndSoundTests : SceneTest
 {
 	[Fact]
 	public void SeenPropsReactOnce()

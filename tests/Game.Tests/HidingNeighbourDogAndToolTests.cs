@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class Jobs01To10 : SceneTest
+public class HidingNeighbourDogAndToolTests : SceneTest
 {
 	[Fact]
 	public void HideMovesTheCameraToTheSpotAndUnhideBringsItBack()
