@@ -23,10 +23,10 @@ public class GluePlacer : ToolPlacer
         // seconds, e.g. 2.1 seconds for two weapons.
         yield return new WaitForSeconds(.7f);
 
-        foreach (GameObject keyValuePair in weapons)
+        foreach (GameObject weapon in weapons)
         {
             yield return new WaitForSeconds(.7f);
-            keyValuePair.GetComponent<MeshRenderer>().material = glueOnWeapon;
+            weapon.GetComponent<MeshRenderer>().material = glueOnWeapon;
         }
         // mObject is deactivated only after every weapon has been glued.
         mObject.SetActive(false);
