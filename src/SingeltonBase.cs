@@ -10,11 +10,11 @@ public class SingeltonBase<T> : MonoBehaviour where T : Component
         {
             if (_instance == null)
             {
-                _instance = FindObjectOfType(typeof(T)) as T;
+                _instance = FindObjectOfType<T>();
                 if (_instance == null)
                 {
                     // None in the scene, so make a hidden, unsaved one.
-                    return (_instance = new GameObject { hideFlags = HideFlags.HideAndDontSave }.AddComponent(typeof(T)) as T);
+                    return (_instance = new GameObject { hideFlags = HideFlags.HideAndDontSave }.AddComponent<T>());
                 }
             }
             return _instance;

@@ -5,16 +5,16 @@ public class ThrowStoneToObject : MonoBehaviour {
 	public Transform targetObj;
 	public GameObject[] stonesPrefab;
 	public float forceMaginitude=5f;
-	GameObject temp;
+	GameObject stone;
 	
 	public void ThrowStone()
 	{
 		// Random.Range with ints excludes the upper bound, so every prefab can be picked.
-		temp = Instantiate(stonesPrefab[Random.Range(0,stonesPrefab.Length)]) as GameObject;
-		temp.name="Stone";
-		temp.transform.position=startPoint.position;
+		stone = Instantiate(stonesPrefab[Random.Range(0,stonesPrefab.Length)]);
+		stone.name="Stone";
+		stone.transform.position=startPoint.position;
 		// Impulse scales with distance: 4 units away at magnitude 5 gives 20.
-		temp.GetComponent<Rigidbody>().AddForce((targetObj.position-startPoint.position)*forceMaginitude,ForceMode.Impulse);
+		stone.GetComponent<Rigidbody>().AddForce((targetObj.position-startPoint.position)*forceMaginitude,ForceMode.Impulse);
 	}
 	
 }

@@ -117,21 +117,18 @@ public static class Easing {
     }
 
     public static float EaseInQuad( float t, float b, float c, float d ) {
-        var tt = c;
-
         // Time becomes a 0..1 fraction of the duration. Example: t 0.5, b 10, c 20, d 1 gives 15,
         // slow at first.
         t /= d;
 
-        return tt * t * t + b;
+        return c * t * t + b;
     }
 
     public static float EaseOutQuad( float t, float b, float c, float d ) {
-        float tt = -c;
         t /= d;
 
         // Example: t 0.5, b 10, c 20, d 1 gives 25, fast at first. t equal to d gives b + c.
-        return tt * t * ( t - 2 ) + b;
+        return -c * t * ( t - 2 ) + b;
     }
 }
 
