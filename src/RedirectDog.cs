@@ -28,7 +28,7 @@ public class RedirectDog : MonoBehaviour
     public void ThrowToyCat()
     {
         toy.SetActive(true);
-        dog.gameObject.GetComponent<Animator>().SetInteger("State", 2);
+        dog.gameObject.GetComponent<Animator>().SetInteger("State", (int)Enemy_States.Run);
         // The dog heads to the toy's first child, not the toy's root position.
         dog.GetComponent<NavMeshAgent>().SetDestination(toy.transform.GetChild(0).gameObject.transform.position);
         dog.GetComponent<AudioSource>().Play();
